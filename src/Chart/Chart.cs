@@ -1,0 +1,9 @@
+using System;
+
+namespace Chart
+{
+    public delegate void DateTimeChangedEventHandler(object sender, EventArgs e);
+
+
+
+}
