@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using Beldazo.ErrorMessages;
 using Beldazo.LanguageFormatter;
-using Beldazo.Helper;
+using Beldazo.Helpers;
 using Beldazo.Datalogger;
 using System.ComponentModel;
 

@@ -4,7 +4,6 @@ using System.Text;
 using System.IO.Ports;
 
 using WL.EventList;
-using WL.EventTypes;
 
 
 using Beldazo.Dataframes;

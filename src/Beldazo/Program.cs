@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+using Beldazo.Forms;
+
+namespace Beldazo
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point of the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new FormMain());
+        }
+    }
+}
