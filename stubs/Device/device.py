@@ -10,7 +10,7 @@ are its own start/stop button.
 
 usage: device.py dm01|dm10 IMAGE PORT [--pressure P] [--leak-rate R] [--temperature T] [--firmware M.N] [--hold PORT]
 """
-import argparse, datetime, os, select, struct, sys, time, tty
+import argparse, datetime, math, os, select, struct, sys, time, tty
 
 TIME_BASE = datetime.datetime(2000, 1, 1)
 
@@ -152,7 +152,7 @@ class Dm01(Device):
         elif spez_id == 9:
             mem[ADR_USER_UNIT:ADR_USER_UNIT + 12] = d[:12]
         elif spez_id == 10:
-            self.put('i', ADR_CLOCK_OFFSET, int((datetime.datetime(2000 + d[2], d[1], d[0], d[3], d[4], d[5]) - datetime.datetime.now()).total_seconds()))
+            self.put('i', ADR_CLOCK_OFFSET, math.ceil((datetime.datetime(2000 + d[2], d[1], d[0], d[3], d[4], d[5]) - datetime.datetime.now()).total_seconds()))
             for i, adr in enumerate(MENU):
                 if adr is not None:
                     mem[adr] = d[6 + i]
