@@ -22,6 +22,7 @@ if [ ${#device[@]} -gt 0 ]; then
     while [ ! -e "$DEVICE_PORT" ] || [ ! -e "$DEVICE_PORT.device" ]; do sleep 0.1; done
     python3 "$here/device.py" "${device[0]}" "${device[1]}" "$DEVICE_PORT.device" --hold "$DEVICE_PORT" "${device[@]:2}" <&0 &
     pids="$pids $!"
+    while ! ls -l /proc/$!/fd 2>/dev/null | grep -q "$(readlink "$DEVICE_PORT.device")"; do sleep 0.1; done
     trap 'kill $pids 2>/dev/null' EXIT
     echo "Device stand-in ${device[0]} on port $DEVICE_PORT" >&2
 fi
