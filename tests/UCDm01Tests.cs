@@ -28,7 +28,9 @@ namespace Beldazo.Tests
 
         private static void Stop(FormMain spezForm)
         {
-            ModalAnswerer.Field<UCDm01>(spezForm, "ucDm01Communication").Dm01.ComPort.Close();
+            ModalAnswerer.Field<TabControl>(spezForm, "tabControl1").SelectedIndex = 0;
+            Control<Button>(spezForm, "buttonDisconnect").PerformClick();
+            Assert.False(ModalAnswerer.Field<UCDm01>(spezForm, "ucDm01Communication").Dm01.ComPort.IsOpen);
             spezForm.Close();
         }
 

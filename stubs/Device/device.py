@@ -63,6 +63,16 @@ class Device:
     def firmware(self):
         return [int(x) for x in self.args.firmware.split('.')]
 
+    def answer(self, spez_id, data):
+        d = bytes(data)
+        if spez_id == 1:
+            return [d[0], self.mem[d[0]]]
+        if spez_id == 2:
+            self.mem[d[0]] = d[1]
+            self.save()
+            return d
+        return self.command(spez_id, d)
+
     def tick(self):
         pass
 
@@ -137,13 +147,9 @@ class Dm01(Device):
         elif text == 'stop':
             self.set_state(STATE_STOP)
 
-    def answer(self, spez_id, data):
-        mem, d = self.mem, bytes(data)
-        if spez_id == 1:
-            return [d[0], mem[d[0]]]
-        if spez_id == 2:
-            mem[d[0]] = d[1]
-        elif spez_id == 6:
+    def command(self, spez_id, d):
+        mem = self.mem
+        if spez_id == 6:
             return struct.pack('<H', self.get('H', ADR_COUNT_VALUES))
         elif spez_id == 7:
             self.put('f', ADR_USER_OFFSET, self.raw_pressure())
@@ -197,21 +203,15 @@ class Dm01(Device):
         else:
             return None
         self.save()
-        return d if spez_id == 2 else []
+        return []
 
 
 class Dm10(Device):
     def defaults(self):
         struct.pack_into('<hhHHBBIBB', self.mem, 0, 0, 10, 4000, 800, 1, 2, 10001, 3, 1)
 
-    def answer(self, spez_id, data):
-        mem, d = self.mem, bytes(data)
-        if spez_id == 1:
-            return [d[0], mem[d[0]]]
-        if spez_id == 2:
-            mem[d[0]] = d[1]
-            self.save()
-            return d
+    def command(self, spez_id, d):
+        mem = self.mem
         if spez_id == 3:
             lower, upper, end, offset = struct.unpack_from('<hhHH', mem, 0)
             adc = offset + (self.raw_pressure() - lower) * (end - offset) / ((upper - lower) or 1)
