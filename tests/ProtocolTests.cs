@@ -49,6 +49,7 @@ namespace Beldazo.Tests
                 Assert.Equal(25.5f, tmpDm01.ReadUpperRange());
                 Assert.Equal(3, tmpDm01.ReadModuleInfo().Unit);
                 Assert.Equal(25.5f, tmpDm01.ReadModuleInfo().UpperRange);
+                Assert.True(tmpDm01.ReadTemperatureLowerRange() < tmpDm01.ReadTemperatureUpperRange());
             }
         }
 

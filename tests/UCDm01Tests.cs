@@ -109,13 +109,16 @@ namespace Beldazo.Tests
             }
         }
 
-        [Fact]
-        public void ReadWithoutDeviceShowsTimeout()
+        [Theory]
+        [InlineData(null, "", "CommunicationError", "ReceiveTimeoutError")]
+        [InlineData("dm01", "--firmware 1.9", "Hint", "FirmwareVersion")]
+        public void ReadShowsWhyItStops(string spezKind, string spezOptions, string spezCaption, string spezMessage)
         {
-            using (DeviceStandIn tmpStandIn = new DeviceStandIn(null))
+            using (DeviceStandIn tmpStandIn = new DeviceStandIn(spezKind, spezOptions))
             {
                 FormMain tmpForm = Start(tmpStandIn);
-                Assert.Equal(new[] { Messages.Text("CommunicationError") + "|" + Messages.Text("ReceiveTimeoutError") }, Click(tmpForm, "buttonRead", DialogResult.OK));
+                Assert.Equal(new[] { Messages.Text(spezCaption) + "|" + Messages.Text(spezMessage) }, Click(tmpForm, "buttonRead", DialogResult.OK));
+                Assert.Empty(Control<TextBox>(tmpForm, "textBoxDeviceData").Text);
                 Stop(tmpForm);
             }
         }
