@@ -18,8 +18,8 @@ TIME_BASE = datetime.datetime(2000, 1, 1)
 ADR_LOWER_RANGE, ADR_UPPER_RANGE, ADR_USER_OFFSET, ADR_UNIT, ADR_SERIAL = 0, 4, 8, 12, 13
 ADR_CLOCK_OFFSET, ADR_UNIT_PRESSURE, ADR_UNIT_TEMPERATURE, ADR_INTERVALL = 17, 22, 23, 32
 ADR_USER_UNIT, ADR_VALUES, ADR_TABLE, ENTRY = 38, 64, 102100, 53
-# the stand-in's own part: leakage settings, counts and module data
-ADR_LEAKAGE, ADR_COUNT_VALUES, ADR_COUNT_TABLE, ADR_MODULE_SERIAL = 131000, 131020, 131022, 131024
+# the stand-in's own part: leakage settings, counts, module serial and temperature range
+ADR_LEAKAGE, ADR_COUNT_VALUES, ADR_COUNT_TABLE, ADR_MODULE_SERIAL, ADR_TEMPERATURE_RANGE = 131000, 131020, 131022, 131024, 131028
 # where WriteMenuSettings' bytes 6..21 are kept (the delete flag at 15 is not kept)
 MENU = [22, 23, 24, 25, 26, 31, 32, 33, 34, None, 27, 28, 29, 30, 51, 52]
 INTERVALLS = [1, 60, 3600, 86400]
@@ -93,6 +93,7 @@ class Dm01(Device):
         self.mem[51:53] = bytes([1, 2])
         self.mem[ADR_LEAKAGE:ADR_LEAKAGE + 19] = b'LEAK01'.ljust(8, b'\0') + struct.pack('<ffBh', -0.5, 0.5, 0, 60)
         self.put('I', ADR_MODULE_SERIAL, 20001)
+        struct.pack_into('<ff', self.mem, ADR_TEMPERATURE_RANGE, -20.0, 80.0)
 
     def __init__(self, args):
         Device.__init__(self, args)
@@ -189,7 +190,7 @@ class Dm01(Device):
         elif spez_id in (19, 20):
             return mem[(spez_id - 19) * 4:(spez_id - 18) * 4]
         elif spez_id in (21, 22):
-            return struct.pack('<f', -20.0 if spez_id == 21 else 80.0)
+            return mem[ADR_TEMPERATURE_RANGE + (spez_id - 21) * 4:ADR_TEMPERATURE_RANGE + (spez_id - 20) * 4]
         elif spez_id in (23, 24):
             return [mem[ADR_UNIT_PRESSURE + spez_id - 23]]
         elif spez_id == 25:
