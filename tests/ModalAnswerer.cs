@@ -32,6 +32,7 @@ namespace Beldazo.Tests
 
         /// <summary>
         /// Answers every message box with the given result and saves a file dialog's file under the given name
+        /// (Cancel cancels it)
         /// </summary>
         public ModalAnswerer(DialogResult spezResult, string spezFilename = null)
             : this(f => Answer(f, spezResult, spezFilename))
@@ -47,7 +48,7 @@ namespace Beldazo.Tests
                 return;
             }
             tmpFilename.Text = spezFilename;
-            ((Button)spezForm.AcceptButton).PerformClick();
+            ((Button)(spezResult == DialogResult.Cancel ? spezForm.CancelButton : spezForm.AcceptButton)).PerformClick();
         }
 
         public static T Field<T>(object spezOwner, string spezName)

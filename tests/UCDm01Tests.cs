@@ -57,6 +57,21 @@ namespace Beldazo.Tests
             }
         }
 
+        /// <summary>
+        /// Clicks Read when the message loop next runs, as a user does while a read or a download goes on
+        /// </summary>
+        private static void ClickReadDuring(FormMain spezForm)
+        {
+            System.Windows.Forms.Timer tmpTimer = new System.Windows.Forms.Timer { Interval = 1 };
+            tmpTimer.Tick += (sender, e) =>
+            {
+                tmpTimer.Dispose();
+                Control<Button>(spezForm, "buttonRead").PerformClick();
+            };
+            tmpTimer.Start();
+            Thread.Sleep(20);
+        }
+
         [Fact]
         public void ReadShowsDeviceDataAndDownloadWritesCheckedMeasurement()
         {
@@ -65,6 +80,7 @@ namespace Beldazo.Tests
                 Record(tmpStandIn, 2200);
                 Record(tmpStandIn, 0);
                 FormMain tmpForm = Start(tmpStandIn);
+                ClickReadDuring(tmpForm);
                 Assert.Empty(Click(tmpForm, "buttonRead", DialogResult.OK));
 
                 Assert.Contains(Messages.Text("SerialNumberDm01") + ": 15001", Control<TextBox>(tmpForm, "textBoxDeviceData").Lines);
@@ -78,6 +94,10 @@ namespace Beldazo.Tests
                 Assert.False(File.Exists(tmpFilename));
 
                 tmpList.SetItemChecked(0, true);
+                Click(tmpForm, "buttonDownload", DialogResult.Cancel);
+                Assert.Empty(Directory.GetFiles(".", "LEAK01_*.csv"));
+
+                ClickReadDuring(tmpForm);
                 Assert.Equal("Save as|", Assert.Single(Click(tmpForm, "buttonDownload", DialogResult.OK, tmpFilename)));
                 string[] tmpLines = File.ReadAllLines(tmpFilename);
                 Assert.Equal(Messages.Text("LeakageTag") + ";LEAK01", tmpLines[0]);

@@ -39,7 +39,10 @@ namespace Beldazo.Helpers
             saveFileDialog.Filter = "CSV File|*.csv";
             saveFileDialog.Title = spezTitle;
             saveFileDialog.FileName = spezFilename;
-            saveFileDialog.ShowDialog(spezOwnerForm);
+            if (saveFileDialog.ShowDialog(spezOwnerForm) != DialogResult.OK)
+            {
+                return;
+            }
             this.filename = saveFileDialog.FileName;
             if (saveFileDialog.FileName != "")
             {

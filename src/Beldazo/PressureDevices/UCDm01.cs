@@ -81,6 +81,8 @@ namespace Beldazo.PressureDevices
         {
             textBoxDeviceData.Clear();
             checkedListBoxMeasurements.Items.Clear();
+            // ... no input while the list is read, the message loop runs for the progress bar
+            this.ParentForm.Enabled = false;
             try
             {
                 OpenComPort();
@@ -127,6 +129,10 @@ namespace Beldazo.PressureDevices
             {
                 ShowCommunicationError(ex);
             }
+            finally
+            {
+                this.ParentForm.Enabled = true;
+            }
         }
 
         /// <summary>
@@ -137,11 +143,20 @@ namespace Beldazo.PressureDevices
             DataloggerValues tmpValues = new DataloggerValues();
             progressBarRead.Value = 0;
             progressBarRead.Maximum = (int)(spezEntry.StopAddress - spezEntry.StartAddress) / ClassDm01.DATALOGGER_LENGTH_ENTRY + 1;
-            for (uint tmpAddress = spezEntry.StartAddress; tmpAddress <= spezEntry.StopAddress; tmpAddress += ClassDm01.DATALOGGER_LENGTH_ENTRY)
+            // ... no input while the values are read, the message loop runs for the progress bar
+            this.ParentForm.Enabled = false;
+            try
             {
-                tmpValues.Items.Add(dm01.ReadDataloggerValue(tmpAddress));
-                progressBarRead.PerformStep();
-                Application.DoEvents();
+                for (uint tmpAddress = spezEntry.StartAddress; tmpAddress <= spezEntry.StopAddress; tmpAddress += ClassDm01.DATALOGGER_LENGTH_ENTRY)
+                {
+                    tmpValues.Items.Add(dm01.ReadDataloggerValue(tmpAddress));
+                    progressBarRead.PerformStep();
+                    Application.DoEvents();
+                }
+            }
+            finally
+            {
+                this.ParentForm.Enabled = true;
             }
             progressBarRead.Value = 0;
             return tmpValues;
