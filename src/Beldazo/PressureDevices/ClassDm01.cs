@@ -687,7 +687,7 @@ namespace Beldazo.PressureDevices
         {
             DataloggerValue[] tmpValueArray = new DataloggerValue[5];
 
-            UInt24 tmpAdress = ADR_START_DATALOGGER_VALUES + spezNumber*12;
+            UInt24 tmpAdress = ADR_START_DATALOGGER_VALUES + spezNumber * DATALOGGER_LENGTH_ENTRY;
             HighLevelCommand tmpDl01Command = new HighLevelCommand(HighLevelCommand.DEVICE_READ_BYTES_FROM_EEPROM);
             tmpDl01Command.Data.AddRange(tmpAdress.GetBytes());
             tmpDl01Command.Data.Add(60);
