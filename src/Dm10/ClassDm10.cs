@@ -78,7 +78,7 @@ namespace Dm10
             arrByte[4] = CalcCrc(arrByte);
 
             readCommand = new LowLevelCommand(arrByte);
-            readCommand = (LowLevelCommand)SendCommand(readCommand);
+            SendCommand(readCommand);
         }
 
 
@@ -437,7 +437,7 @@ namespace Dm10
 
             LowLevelCommand readCommand;           // a readcommand is a lowlevelcommand
             readCommand = new LowLevelCommand(arrByte);
-            readCommand = (LowLevelCommand)SendCommand(readCommand);
+            SendCommand(readCommand);
         }
 
 

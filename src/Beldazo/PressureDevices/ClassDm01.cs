@@ -318,20 +318,20 @@ namespace Beldazo.PressureDevices
         public void SetUserOffset()
         {
             LowLevelCommand tmpCommandSend = new LowLevelCommand(SET_USER_OFFSET);
-            LowLevelCommand tmpCommandResponse = (LowLevelCommand)SendCommand(tmpCommandSend);
+            SendCommand(tmpCommandSend);
         }
 
         public void SetDeviceState(byte spezDeviceState)
         {
             LowLevelCommand tmpCommandSend = new LowLevelCommand(SET_DEVICE_STATE);
             tmpCommandSend.Data.Add(spezDeviceState);
-            LowLevelCommand tmpCommandResponse = (LowLevelCommand)SendCommand(tmpCommandSend);
+            SendCommand(tmpCommandSend);
         }
 
         public void ResetUserOffset()
         {
             LowLevelCommand tmpCommandSend = new LowLevelCommand(RESET_USER_OFFSET);
-            LowLevelCommand tmpCommandResponse = (LowLevelCommand)SendCommand(tmpCommandSend);
+            SendCommand(tmpCommandSend);
         }
 
         public void WriteUserUnit(string spezUnitString, float spezUnitConversionFactor)
@@ -354,7 +354,7 @@ namespace Beldazo.PressureDevices
             //Unit Conversion Factor
             tmpCommandSend.Data.AddRange(BitConverter.GetBytes(spezUnitConversionFactor));
 
-            LowLevelCommand tmpCommandResponse = (LowLevelCommand)SendCommand(tmpCommandSend);
+            SendCommand(tmpCommandSend);
         }
 
         public void WriteMenuSettings(
@@ -405,7 +405,7 @@ namespace Beldazo.PressureDevices
             tmpCommandSend.Data.Add(spezBacklightBrightness);
             tmpCommandSend.Data.Add(spezDataloggerEventMultiplierCounterValue);
             tmpCommandSend.Data.Add(spezDampingTime);
-            LowLevelCommand tmpCommandResponse = (LowLevelCommand)SendCommand(tmpCommandSend);
+            SendCommand(tmpCommandSend);
         }
 
         public ClassDeviceSettings ReadDeviceSettings()
@@ -478,7 +478,7 @@ namespace Beldazo.PressureDevices
             
 
 
-            LowLevelCommand tmpCommandResponse = (LowLevelCommand)SendCommand(tmpCommandSend);
+            SendCommand(tmpCommandSend);
         }
 
 
@@ -496,7 +496,7 @@ namespace Beldazo.PressureDevices
             tmpDl01Command.Data.Add(4);
             tmpDl01Command.Data.AddRange(BitConverter.GetBytes(spezSerialNumber));
 
-            tmpDl01Command = (HighLevelCommand)SendCommand(tmpDl01Command);
+            SendCommand(tmpDl01Command);
         }
 
         public void WriteLowerRange(float spezLowerRange)
@@ -509,7 +509,7 @@ namespace Beldazo.PressureDevices
             tmpDl01Command.Data.Add(4);
             tmpDl01Command.Data.AddRange(BitConverter.GetBytes(spezLowerRange));
 
-            tmpDl01Command = (HighLevelCommand)SendCommand(tmpDl01Command);
+            SendCommand(tmpDl01Command);
         }
 
         public void WriteUpperRange(float spezUpperRange)
@@ -522,7 +522,7 @@ namespace Beldazo.PressureDevices
             tmpDl01Command.Data.Add(4);
             tmpDl01Command.Data.AddRange(BitConverter.GetBytes(spezUpperRange));
 
-            tmpDl01Command = (HighLevelCommand)SendCommand(tmpDl01Command);
+            SendCommand(tmpDl01Command);
         }
 
         public void WriteUnit(byte spezUnit)
