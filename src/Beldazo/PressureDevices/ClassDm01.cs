@@ -756,8 +756,7 @@ namespace Beldazo.PressureDevices
 
             if (tmpDl01Command.Data.Count > 0)
             {
-                byte tmpByte = (tmpDl01Command.Data[0]);
-                string tmpFirmwareString = tmpByte.ToString();
+                string tmpFirmwareString = tmpDl01Command.Data[0].ToString();
                 tmpFirmwareString = tmpFirmwareString+ UILanguageFormatter.NumberDecimalSeparator + tmpDl01Command.Data[1].ToString();
                 return tmpFirmwareString;
             }
